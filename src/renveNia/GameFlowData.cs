@@ -86,6 +86,7 @@ public class GameFlowData : ScriptableObject{
         // puzzle is initialised after the increment.
         this.puzzles[currentPuzzleIndex].ClearBoard();
         currentPuzzleIndex += 1;
+        alert = currentMana = dmgDone = 0;
         this.puzzles[currentPuzzleIndex].InitializePuzzle();
 
         currentPuzzleObjective = puzzles[currentPuzzleIndex].GetDamageToWin();
@@ -95,12 +96,13 @@ public class GameFlowData : ScriptableObject{
     public void RestartPuzzle()
     {
         this.puzzles[currentPuzzleIndex].ClearBoard();
+        alert = currentMana = dmgDone = 0;
         this.puzzles[currentPuzzleIndex].InitializePuzzle();
     }
 
     public void defeat()
     {
-        return;
+        RestartPuzzle();
     }
 
     public int GetCurrentIndex() { return currentPuzzleIndex; }
