@@ -73,7 +73,7 @@ public class CardsControl : MonoBehaviour, IPointerDownHandler, IPointerUpHandle
         {
             // Moving the card to the end of its siblings makes it draw above the other cards while
             // it is held.
-            gameObject.transform.SetSiblingIndex(transform.childCount + 1);
+            gameObject.transform.SetSiblingIndex(transform.parent.childCount - 1);
             rectTransform.localScale = selectedSize;
         }
     }

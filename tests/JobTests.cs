@@ -54,7 +54,7 @@ public class JobTests
     [Fact]
     public void Hand_PressEnlargesAndRaisesTheCard_DragMovesItByTheScaledDelta_LockedItStays()
     {
-        Board.Battle();
+        Board.Deal("FOCUS", "DIVERSION", "DIVERSION", "DIVERSION", "DIVERSION", "DIVERSION");
         GameObject.Find("Canvas").GetComponent<Canvas>().scaleFactor = 2;
         Card focus = Board.InHand("FOCUS");
         CardsControl control = focus.GetComponent<CardsControl>();
@@ -65,7 +65,7 @@ public class JobTests
 
         control.OnPointerDown(pointer);
         Assert.Equal(size * 1.1f, rect.localScale);
-        Assert.Same(focus.transform, GameObject.Find("Hand").transform.GetChild(1));
+        Assert.Same(focus.transform, GameObject.Find("Hand").transform.GetChild(5));
         control.OnPointerUp(pointer);
         Assert.Equal(size, rect.localScale);
 
@@ -157,6 +157,14 @@ public class JobTests
         Assert.Equal(new[] { 0, 0, 0 }, new[] { flow.getCurrentMana(), flow.getAlert(), Board.Damage(flow) });
         Assert.Equal("Deal 4 damage", GameObject.Find("Objective").GetComponent<Text>().text);
         Assert.Equal(4, GameObject.Find("Hand").transform.childCount);
+
+        // Too little damage restarts the puzzle, and what the lost attempt dealt does not count.
+        foreach (string move in new[] { "drag 0 DIVERSION", "drag 1 TINY EXPLOSIVE", "drag 2 ACROBATICS", "fight" })
+        {
+            Assert.True(Program.Play(move));
+        }
+        Engine.RunFrame();
+        Assert.Equal(new[] { 1, 0 }, new[] { flow.GetCurrentIndex(), Board.Damage(flow) });
 
         foreach (string move in new[] { "drag 0 DIVERSION", "drag 1 TINY EXPLOSIVE", "drag 2 ACROBATICS", "drag 3 ALL OVER AGAIN", "fight" })
         {
