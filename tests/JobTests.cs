@@ -141,36 +141,22 @@ public class JobTests
     public void Result_LossRestartsWinDealsTheNextPuzzleFinalWinLoadsVictory()
     {
         GameFlowData flow = Board.Battle();
-        Program.Play("drag 0 FOCUS");
-        Program.Play("fight");
-        Engine.RunFrame();
+        PlayThenRunAFrame("drag 0 FOCUS", "fight");
         Assert.Equal(0, flow.GetCurrentIndex());
         Assert.Null(Board.Slot(flow, 0).GetCardOnMe());
         Assert.Equal(0, flow.getCurrentMana());
 
-        foreach (string move in new[] { "drag 1 GOOD OLD PISTOL", "drag 0 FOCUS", "fight" })
-        {
-            Assert.True(Program.Play(move));
-        }
-        Engine.RunFrame();
+        PlayThenRunAFrame("drag 1 GOOD OLD PISTOL", "drag 0 FOCUS", "fight");
         Assert.Equal(1, flow.GetCurrentIndex());
         Assert.Equal(new[] { 0, 0, 0 }, new[] { flow.getCurrentMana(), flow.getAlert(), Board.Damage(flow) });
         Assert.Equal("Deal 4 damage", GameObject.Find("Objective").GetComponent<Text>().text);
         Assert.Equal(4, GameObject.Find("Hand").transform.childCount);
 
         // Too little damage restarts the puzzle, and what the lost attempt dealt does not count.
-        foreach (string move in new[] { "drag 0 DIVERSION", "drag 1 TINY EXPLOSIVE", "drag 2 ACROBATICS", "fight" })
-        {
-            Assert.True(Program.Play(move));
-        }
-        Engine.RunFrame();
+        PlayThenRunAFrame("drag 0 DIVERSION", "drag 1 TINY EXPLOSIVE", "drag 2 ACROBATICS", "fight");
         Assert.Equal(new[] { 1, 0 }, new[] { flow.GetCurrentIndex(), Board.Damage(flow) });
 
-        foreach (string move in new[] { "drag 0 DIVERSION", "drag 1 TINY EXPLOSIVE", "drag 2 ACROBATICS", "drag 3 ALL OVER AGAIN", "fight" })
-        {
-            Assert.True(Program.Play(move));
-        }
-        Engine.RunFrame();
+        PlayThenRunAFrame("drag 0 DIVERSION", "drag 1 TINY EXPLOSIVE", "drag 2 ACROBATICS", "drag 3 ALL OVER AGAIN", "fight");
         Assert.Equal("Victory Screen", SceneManager.GetActiveScene().name);
     }
 
@@ -222,6 +208,15 @@ public class JobTests
 
         Assert.Equal(new[] { gameAudio.place, gameAudio.flip, gameAudio.hit, gameAudio.mana, gameAudio.alert },
             gameAudio.GetComponent<AudioSource>().played);
+    }
+
+    private static void PlayThenRunAFrame(params string[] moves)
+    {
+        foreach (string move in moves)
+        {
+            Assert.True(Program.Play(move));
+        }
+        Engine.RunFrame();
     }
 
     private static bool Active(Card card, int child)
