@@ -55,7 +55,7 @@ namespace renveNia
             descriptionPlacementEffectText.text = _cardData.onPlacementEffectDescription;
             descriptionBattleEffectText.text = _cardData.onBattleEffectDescription;
 
-            cardsOnField = new List<renveNia.Card>();
+            cardsOnField = new List<Card>();
             gameAudio = GetComponent<GameAudio>();
 
             // The puzzle is picked once here from the index current at Start.
@@ -138,7 +138,7 @@ namespace renveNia
                         break;
                     case "ACROBATICS":
                         // The snapshot includes this card itself, so it flips as well.
-                        foreach (renveNia.Card card in cardsOnField)
+                        foreach (Card card in cardsOnField)
                         {
                             if (card)
                             {
