@@ -539,7 +539,7 @@ namespace renveNia
                     _puzzleData.startTurn(position + 1);
                     break;
                 case "PRECISE SHOT":
-                    int flipAmount0 = 0;
+                    int flippedAmount = 0;
 
                     // Damage is 1 for each flipped card on the board, this one included, so 4
                     // flipped cards give 4 damage.
@@ -550,13 +550,13 @@ namespace renveNia
                         {
                             if (cardsOnField[i].isFlipped)
                             {
-                                flipAmount0 += 1;
+                                flippedAmount += 1;
                             }
 
                         }
 
                     }
-                    _gameFlowData.addDamage(damage * flipAmount0);
+                    _gameFlowData.addDamage(damage * flippedAmount);
 
                     _puzzleData.startTurn(position + 1);
                     break;
@@ -578,7 +578,7 @@ namespace renveNia
                     flip();
                     break;
                 case "AT THE RIGHT MOMENT":
-                    int flipAmount1 = 0;
+                    int unflippedAmount = 0;
 
                     // Counts the cards that are not flipped, the reverse of PRECISE SHOT.
                     for (int i = 0; i <= 7; i++)
@@ -588,12 +588,12 @@ namespace renveNia
                         {
                             if (!cardsOnField[i].isFlipped)
                             {
-                                flipAmount1 += 1;
+                                unflippedAmount += 1;
                             }
 
                         }
                     }
-                    _gameFlowData.addDamage(damage * flipAmount1);
+                    _gameFlowData.addDamage(damage * unflippedAmount);
 
                     _puzzleData.startTurn(position + 1);
                     break;
