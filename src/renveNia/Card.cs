@@ -350,10 +350,6 @@ namespace renveNia
             Debug.Log("[" + cardName.text + "] battleEffect()");
             ResetAnimatorSizeUp();
 
-            // Matches on the displayed name. It equals _cardData.cardName because Start copies
-            // that name in.
-            string cardTitle = cardName.text;
-
             List<GameObject> cardSlots = _gameFlowData.GetCurrentTerrainSlot();
 
 
@@ -370,7 +366,9 @@ namespace renveNia
 
 
 
-            switch (cardTitle)
+            // Matches on the displayed name. It equals _cardData.cardName because Start copies
+            // that name in.
+            switch (cardName.text)
             {
                 case "FOCUS":
                     _gameFlowData.addMana(2);
@@ -702,8 +700,7 @@ namespace renveNia
         /// </summary>
         public void initCostAndDamageFromName()
         {
-            string cardTitle = cardName.text;
-            switch (cardTitle)
+            switch (cardName.text)
             {
                 case "FOCUS":
                     cost = 0;
